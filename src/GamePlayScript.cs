@@ -15,15 +15,15 @@ public class GamePlayScript : MonoBehaviour {
 		// Win, loss and pause leave timeScale at 0, and a scene load does not reset it.
 		Time.timeScale = 1;
 		// Values 1 to 3 map to slots 0 to 2. Any other value activates no boat or panel.
-		if (PlayerPrefs.GetInt ("SelectedBoat") == 1) {
+		if (PlayerPrefs.GetInt ("boat") == 1) {
 			Boats [0].SetActive (true);
 			pannel [0].SetActive (true);
 		}
-		else if (PlayerPrefs.GetInt ("SelectedBoat") == 2) {
+		else if (PlayerPrefs.GetInt ("boat") == 2) {
 			Boats [1].SetActive (true);
 			pannel [1].SetActive (true);
 		}
-		else if (PlayerPrefs.GetInt ("SelectedBoat") == 3) {
+		else if (PlayerPrefs.GetInt ("boat") == 3) {
 			Boats [2].SetActive (true);
 			pannel [2].SetActive (true);
 		}
