@@ -57,7 +57,7 @@ namespace UnityEngine
 	/// <summary>Kept in a file in the working directory, so progress stays between runs.</summary>
 	public static class PlayerPrefs
 	{
-		public static string path = "PlayerPrefs.txt";
+		const string path = "PlayerPrefs.txt";
 		static Dictionary<string, int> sPrefs;
 
 		internal static Dictionary<string, int> all => sPrefs ??= File.Exists(path)
