@@ -164,14 +164,20 @@ namespace UnityEngine
 		public static void Hit (GameObject a, GameObject b)
 		{
 			foreach (GameObject o in new[] { a, b })
-				if (o.activeInHierarchy) foreach (MonoBehaviour m in o.components.OfType<MonoBehaviour>().ToArray()) Send(m, "OnCollisionEnter", new Collision());
+				if (o.activeInHierarchy) Tell(o, "OnCollisionEnter", new Collision());
 		}
 
 		static void Touch (GameObject a, GameObject b, string message)
 		{
 			if (!a.activeInHierarchy || !b.activeInHierarchy) return;
-			foreach (MonoBehaviour m in a.components.OfType<MonoBehaviour>().ToArray()) Send(m, message, b.GetComponent<Collider>());
-			foreach (MonoBehaviour m in b.components.OfType<MonoBehaviour>().ToArray()) Send(m, message, a.GetComponent<Collider>());
+			Tell(a, message, b.GetComponent<Collider>());
+			Tell(b, message, a.GetComponent<Collider>());
+		}
+
+		/// <summary>Sends a contact message to every script on the object, enabled or not.</summary>
+		static void Tell (GameObject o, string message, object arg)
+		{
+			foreach (MonoBehaviour m in o.GetComponents<MonoBehaviour>()) Send(m, message, arg);
 		}
 
 		static void StartAll ()
@@ -182,12 +188,12 @@ namespace UnityEngine
 
 		/// <summary>Enabled scripts on active objects.</summary>
 		static IEnumerable<MonoBehaviour> Live () => objects.ToArray().Where(o => o.activeInHierarchy)
-			.SelectMany(o => o.components.OfType<MonoBehaviour>().ToArray()).Where(m => m.enabled && !m.destroyed);
+			.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(m => m.enabled && !m.destroyed);
 
 		static void Each (string message)
 		{
 			foreach (MonoBehaviour m in Live())
-				if (m.started && m.enabled && m.gameObject.activeInHierarchy) Send(m, message);
+				if (m.started && m.gameObject.activeInHierarchy) Send(m, message);
 		}
 
 		/// <summary>Calls a script's method by name, private ones too; an exception is written as a line, as Unity logs it.</summary>
@@ -208,7 +214,7 @@ namespace UnityEngine
 
 		internal static void Activated (GameObject o, bool active)
 		{
-			foreach (MonoBehaviour m in o.components.OfType<MonoBehaviour>().ToArray())
+			foreach (MonoBehaviour m in o.GetComponents<MonoBehaviour>())
 			{
 				if (active) Wake(m);
 				else if (m.awoken && m.enabled) Send(m, "OnDisable");
@@ -248,7 +254,7 @@ namespace UnityEngine
 			building = false;
 			Console.WriteLine("Loaded scene " + index + ": " + scenes[index].name);
 			foreach (GameObject o in objects.ToArray())
-				foreach (MonoBehaviour m in o.components.OfType<MonoBehaviour>().ToArray())
+				foreach (MonoBehaviour m in o.GetComponents<MonoBehaviour>())
 					if (!m.awoken && o.activeInHierarchy) Wake(m);
 			// Start runs before the player can touch the new scene.
 			StartAll();
