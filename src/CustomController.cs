@@ -304,9 +304,9 @@ public class CustomController : MonoBehaviour
         Time.timeScale = 1;
 
         // levels is zero based and LevelNumber one based, so indexing with the current number
-        // yields the next level. On the last level this index is past the array's end.
-        LevelManager.Instance.currentLevel = GameObject.Find("LevelController").GetComponent<LevelController>().levels[LevelManager.Instance.currentLevel.LevelNumber];
-        LevelManager.Instance.currentLevel.LevelNumber = levelNum + 1;
+        // yields the next level; after the last of the 20 levels it wraps round to the first.
+        LevelManager.Instance.currentLevel = GameObject.Find("LevelController").GetComponent<LevelController>().levels[LevelManager.Instance.currentLevel.LevelNumber % 20];
+        LevelManager.Instance.currentLevel.LevelNumber = levelNum % 20 + 1;
         Debug.Log("Level Number : " + LevelManager.Instance.currentLevel.LevelNumber);
         Application.LoadLevel(2);
     }

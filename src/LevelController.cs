@@ -9,10 +9,14 @@ public class LevelController : MonoBehaviour {
     public LevelManager[] levels;
     public AudioSource audio;
     public AudioClip OnButtonClick;
+    static LevelController kept;
 
     // Use this for initialization
     void Start () {
-        // Kept alive across scene loads so the level list stays reachable from the gameplay scene.
+        // Kept alive across scene loads so the level list stays reachable from the gameplay scene;
+        // the one kept from an earlier visit to the list gives way to this one.
+        if (kept != null) Destroy(kept.gameObject);
+        kept = this;
         DontDestroyOnLoad(transform.gameObject);
 
         // A missing key reads as 0, so first launch unlocks level 1; the count is capped at 20.
@@ -38,7 +42,8 @@ public class LevelController : MonoBehaviour {
     void Update()
     {
 
-        if (Input.GetKeyDown(KeyCode.Escape))
+        // Escape steps back from the level list and the gameplay scene only.
+        if (Input.GetKeyDown(KeyCode.Escape) && (Application.loadedLevel == 1 || Application.loadedLevel == 2))
         {
             Application.LoadLevel(Application.loadedLevel - 1);
         }

@@ -61,8 +61,9 @@ public class ShipHull : MonoBehaviour
 			}
 
 		// Both Parking1 and Parking2 must be touched at once. At 0.002 per frame the bar takes
-		// about 500 frames to fill from empty.
-		if (parking && parking1) {
+		// about 500 frames to fill from empty. It stands still while time is stopped, and once a
+		// win or crash has set Fail.
+		if (parking && parking1 && !Fail && Time.timeScale > 0) {
 			if (filling < 1) {
 				filling = filling + 0.002f;
 			} else {
@@ -97,6 +98,8 @@ public class ShipHull : MonoBehaviour
 			FailedBestTime.text = "" + min + ":" + sec;
 		}
 		void BestScore(){
+			// A win finishes the level, so the countdown stops and cannot reach the loss at zero.
+			GameObject.Find ("_Config").GetComponent<CustomController> ().isFinishedLevel = true;
 			sec = GameObject.Find ("_Config").GetComponent<CustomController> ().TotalSeconds;
 			// Keeps the larger TotalSeconds. A missing key reads as 0.
 			if (PlayerPrefs.GetInt ("BestScore_" + LevelManager.Instance.currentLevel.LevelNumber) < sec) {
@@ -133,8 +136,8 @@ public class ShipHull : MonoBehaviour
 			{
 				parking1 = true;
 			}
-			// The Sphere zone fills faster, 0.003 per step, and wins on its own.
-			if(other.name=="Sphere"){
+			// The Sphere zone fills faster, 0.003 per step, and wins on its own, once.
+			if(other.name=="Sphere" && !Fail){
 				if (filling < 1) {
 					filling = filling + 0.003f;
 				} else {

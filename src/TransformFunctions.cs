@@ -102,17 +102,15 @@ public class TransformFunctions : MonoBehaviour {
 		// Coasting runs only after an up or down button is released, and changes move by 0.1 each
 		// frame, so with no deltaTime the slowdown depends on the frame rate.
 		if (notPressed) {
-			// move is reached in steps of 0.05 and 0.1, so it can stop just short of zero or jump
-			// over it; at 0.05 it drops to -0.05, then rises to 0.05, and may keep flipping sign
-			// rather than settling.
+			// move steps toward zero and stops there, without jumping over it.
 			if (move > 0) {
-				move = move - 0.1f;
+				move = Mathf.MoveTowards (move, 0, 0.1f);
 
 				// Same as the MoveTowards example, but scaled to simulate being
 				// effected by speed
 				transform.Translate (Vector3.forward * move * .1f);
 			} else if (move < 0) {
-				move = move + 0.1f;
+				move = Mathf.MoveTowards (move, 0, 0.1f);
 
 				// Same as the MoveTowards example, but scaled to simulate being
 				// effected by speed

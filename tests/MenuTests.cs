@@ -74,6 +74,19 @@ public class MenuTests : Play
 	}
 
 	[Fact]
+	public void OneLevelControllerIsKeptAndEscapeStepsBackOnlyFromTheListAndTheMission ()
+	{
+		Boot(1, "click LevelController Back", "frames 1", "click MainMenu Play", "frames 2");
+		Assert.Single(Engine.Objects, o => o.name == "LevelController");
+		Do("click LevelController GamePlay 1", "frames 1", "hold Escape", "frames 1", "release Escape");
+		Assert.Equal(1, Application.loadedLevel);
+		Do("click SceneSelection BoatTerrain", "frames 1", "hold Escape", "frames 1", "release Escape");
+		Assert.Equal(3, Application.loadedLevel);
+		Do("click GamePlayScript HomeButton", "frames 1", "hold Escape", "frames 1");
+		Assert.DoesNotContain("Scene -1", output.ToString());
+	}
+
+	[Fact]
 	public void TerrainChoiceLoadsItsSceneAndBackReloadsTheList ()
 	{
 		Boot(1, "click SceneSelection IslandTerrain");

@@ -38,9 +38,11 @@ public class MissionTests : Play
 		Do("frames 600");
 		Assert.True(!Shown("Star3") && Shown("Star9") && Shown("Star5"));
 		Assert.Equal(Color.red, Obj("Time").GetComponent<UnityEngine.UI.Text>().color);
-		Do("frames 600");
+		Do("frames 300");
+		PassMarkers();
+		Do("enter Boat1 Parking1", "enter Boat1 Parking2", "frames 700");
 		Assert.True(!Shown("Star5") && Shown("Star11"));
-		Assert.True(Shown("LoseDialog"));
+		Assert.True(Shown("LoseDialog") && !Shown("WinDialog"));
 		Assert.Equal(0f, Time.timeScale);
 	}
 
@@ -64,6 +66,9 @@ public class MissionTests : Play
 		Do("click _Config paused", "click _Config Exit", "frames 1");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(1f, Time.timeScale);
+		Mission(20);
+		Do("click _Config Next", "frames 1");
+		Assert.Equal("1", Text("Mission"));
 	}
 
 	[Fact]
@@ -106,21 +111,22 @@ public class MissionTests : Play
 		Assert.Equal(2, PlayerPrefs.GetInt("OpenLevels"));
 		Do("frames 240");
 		Assert.Equal(0f, Time.timeScale);
-		Assert.True(int.Parse(Text("Score")) > 0);
+		Assert.Equal("0:21", Text("YourTime"));
+		Assert.Equal("70", Text("Score"));
 	}
 
 	[Fact]
-	public void WinUnlocksOnlyFromTheHighestOpenLevelKeepsTheBestTimeAndBlocksACrash ()
+	public void WinUnlocksOnlyFromTheHighestOpenLevelKeepsTheBestTimeAndBlocksACrashAndTheTimeOut ()
 	{
 		PlayerPrefs.SetInt("OpenLevels", 3);
 		PlayerPrefs.SetInt("BestScore_1", 100);
 		Mission(1);
 		PassMarkers();
-		Do("enter Boat1 Parking1", "enter Boat1 Parking2", "frames 510", "hit Boat1 Path1", "frames 1");
+		Do("frames 1200", "enter Boat1 Parking1", "enter Boat1 Parking2", "frames 510", "hit Boat1 Path1", "frames 120");
 		Assert.Equal(3, PlayerPrefs.GetInt("OpenLevels"));
 		Assert.Equal(100, PlayerPrefs.GetInt("BestScore_1"));
 		Assert.Equal("1:40", Text("WinBestTime"));
-		Assert.False(Shown("Crash"));
+		Assert.False(Shown("Crash") || Shown("LoseDialog"));
 	}
 
 	[Fact]
@@ -136,8 +142,10 @@ public class MissionTests : Play
 		Assert.Equal(0f, Obj("ParkingFill").transform.localScale.x, 0.01f);
 		Mission(2);
 		PassMarkers();
-		Do("enter Boat1 Sphere", "frames 340");
+		Do("enter Boat1 Sphere", "frames 640");
 		Assert.True(Shown("WinDialog"));
+		Assert.Equal(2, PlayerPrefs.GetInt("OpenLevels"));
+		Assert.Equal("34", Text("Score"));
 	}
 
 	[Fact]
@@ -145,13 +153,14 @@ public class MissionTests : Play
 	{
 		PlayerPrefs.SetInt("BestScore_1", 125);
 		Mission(1);
-		Do("hit Boat1 Path1", "frames 1");
+		PassMarkers();
+		Do("enter Boat1 Parking1", "enter Boat1 Parking2", "frames 400", "hit Boat1 Path1", "frames 1");
 		Assert.True(Shown("Crash") && Obj("Crash").GetComponent<Animation>().isPlaying);
 		Do("frames 90");
 		Assert.True(!Shown("Crash") && Shown("LoseDialog"));
 		Assert.Equal("2:5", Text("FailedBestTime"));
-		Do("hit Boat1 Path1", "frames 1");
-		Assert.False(Shown("Crash"));
+		Do("hit Boat1 Path1", "frames 500");
+		Assert.False(Shown("Crash") || Shown("WinDialog"));
 		Do("click _Config MainMenu", "frames 1");
 		Assert.Equal(0, Application.loadedLevel);
 	}

@@ -101,5 +101,6 @@ namespace UnityEngine
 		public static float Atan2 (float y, float x) => MathF.Atan2(y, x);
 		public static float Clamp (float value, float min, float max) => Math.Clamp(value, min, max);
 		public static float Clamp01 (float value) => Math.Clamp(value, 0f, 1f);
+		public static float MoveTowards (float current, float target, float maxDelta) => Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
 	}
 }
