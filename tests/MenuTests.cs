@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 4: the boat picker, the play button, the level list and the terrain choice.</summary>
+/// <summary>The boat picker, the play button, the level list and the terrain choice.</summary>
 public class MenuTests : Play
 {
 	static Animation Anim (string name) => Obj(name).GetComponent<Animation>();

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 to 11 and 16: a parking mission from set-up to win or crash. Level n lasts 20 + 10n seconds.</summary>
+/// <summary>A parking mission from set-up to win or crash. Level n lasts 20 + 10n seconds.</summary>
 public class MissionTests : Play
 {
 	[Fact]

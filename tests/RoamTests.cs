@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12 to 15 and 17 to 19: free roam, stuck, driving, the new scripts ShipController and GameCamera, and the water.</summary>
+/// <summary>Free roam, stuck, driving, ShipController and GameCamera, and the water.</summary>
 public class RoamTests : Play
 {
 	[Fact]
