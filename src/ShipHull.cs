@@ -7,8 +7,8 @@ using UnityEngine.UI;
 /// </summary>
 public class ShipHull : MonoBehaviour
 {
-		bool parking;
 		bool parking1;
+		bool parking2;
 		bool Fail = false;
 		bool HideParking = false;
 		bool TriggerExit = false;
@@ -63,14 +63,14 @@ public class ShipHull : MonoBehaviour
 		// Both Parking1 and Parking2 must be touched at once. At 0.002 per frame the bar takes
 		// about 500 frames to fill from empty. It stands still while time is stopped, and once a
 		// win or crash has set Fail.
-		if (parking && parking1 && !Fail && Time.timeScale > 0) {
+		if (parking1 && parking2 && !Fail && Time.timeScale > 0) {
 			if (filling < 1) {
 				filling = filling + 0.002f;
 			} else {
 					print ("Inside winning condition");
 					HideParking = true;
-					parking = false;
 					parking1 = false;
+					parking2 = false;
 					// Checked before the dialog opens, so the advert shows only on the frame the
 					// dialog first appears.
 					if(!WinDialog.activeSelf){
@@ -106,9 +106,8 @@ public class ShipHull : MonoBehaviour
 					PlayerPrefs.SetInt ("BestScore_" + LevelManager.Instance.currentLevel.LevelNumber, sec);	
 			}
 			int oldBestTime = PlayerPrefs.GetInt ("BestScore_" + LevelManager.Instance.currentLevel.LevelNumber);
-			int yoyrTime = sec;
-			int minYt = yoyrTime / 60;
-			int secYt = yoyrTime % 60;
+			int minYt = sec / 60;
+			int secYt = sec % 60;
 			int minOt = oldBestTime / 60;
 			int secOt = oldBestTime % 60;
 			// Counts up one every 0.05 s toward sec * 39, e.g. 40 s gives 1560.
@@ -130,11 +129,11 @@ public class ShipHull : MonoBehaviour
 		void OnTriggerStay(Collider other){
 			if(other.name == "Parking1")
 			{
-				parking = true;
+				parking1 = true;
 			}
 			if(other.name=="Parking2")
 			{
-				parking1 = true;
+				parking2 = true;
 			}
 			// The Sphere zone fills faster, 0.003 per step, and wins on its own, once.
 			if(other.name=="Sphere" && !Fail){
@@ -163,13 +162,13 @@ public class ShipHull : MonoBehaviour
 			}
 			if(other.name == "Parking1")
 			{
-				parking = false;
+				parking1 = false;
 				TriggerExit = true;
 
 			}
 			if(other.name=="Parking2")
 			{
-				parking1 = false;
+				parking2 = false;
 				TriggerExit = true;
 				
 			}
