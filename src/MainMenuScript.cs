@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class MainMenuScript : MonoBehaviour {
 
-	AudioSource ad;
+	AudioSource audioSource;
 	// Use this for initialization
 	void Start () {
 	
-		ad = this.gameObject.GetComponent<AudioSource> ();
+		audioSource = this.gameObject.GetComponent<AudioSource> ();
 	}
 	
 	// Update is called once per frame
@@ -15,7 +15,7 @@ public class MainMenuScript : MonoBehaviour {
 	}
 	public void PlayButton()
 	{
-		ad.PlayOneShot (ad.clip);
+		audioSource.PlayOneShot (audioSource.clip);
 		// Loads scene 1 right after starting the click sound.
 		Application.LoadLevel (1);
 	}

@@ -3,11 +3,11 @@ using UnityEngine;
 public class SceneSelection : MonoBehaviour
 {
 		public GameObject LoadingImage;
-		AudioSource ad;
+		AudioSource audioSource;
 		// Use this for initialization
 		void Start ()
 		{
-				ad = GetComponent<AudioSource> ();
+				audioSource = GetComponent<AudioSource> ();
 		}
 	
 		// Update is called once per frame
@@ -18,7 +18,7 @@ public class SceneSelection : MonoBehaviour
 
 		public void BoatTerrain ()
 		{
-				ad.PlayOneShot (ad.clip);
+				audioSource.PlayOneShot (audioSource.clip);
 				LoadingImage.SetActive (true);
 				// The key is spelled Secen. Value 1 pairs with scene 3, and 2 with scene 4.
 				PlayerPrefs.SetInt ("Secen", 1);
@@ -27,7 +27,7 @@ public class SceneSelection : MonoBehaviour
 
 		public void IslandTerrain ()
 		{
-				ad.PlayOneShot (ad.clip);
+				audioSource.PlayOneShot (audioSource.clip);
 				LoadingImage.SetActive (true);
 				PlayerPrefs.SetInt ("Secen", 2);
 				Application.LoadLevel (4);
@@ -35,7 +35,7 @@ public class SceneSelection : MonoBehaviour
 
 		public void BackButton ()
 		{
-				ad.PlayOneShot (ad.clip);
+				audioSource.PlayOneShot (audioSource.clip);
 				// Goes back to scene 1 without showing the loading image.
 				Application.LoadLevel (1);
 		}
